@@ -36,7 +36,7 @@ public class game_menus_control : MonoBehaviour {
 	void Update () {
         if (Input.GetKey(KeyCode.Escape))
         {
-			if (!GameObject.Find("mission_complete_object").activeInHierarchy)
+			if (GameObject.Find("mission_complete_object") == null)
 			{
 				if (time>0 || phealth.currentHealth > 0)
 				{
@@ -71,7 +71,7 @@ public class game_menus_control : MonoBehaviour {
 			level_failed();
         }//if end
 
-        if (GameObject.Find("mission_complete_object").activeInHierarchy == true)
+        if (GameObject.Find("mission_complete_object") != null)
         {
 			level_complete();
         }//if end	
