@@ -44,9 +44,6 @@ public class startupscreen : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (timebool == true) {
-						game_menus_control.time = game_menus_control.time - Time.deltaTime;
-				}	
 	}//Update end
 	public void playbutton()
 	{
