@@ -299,8 +299,8 @@ namespace UnityEngine
             foreach (var c in Engine.objects.Where(o => o.activeSelf).SelectMany(o => o.GetComponents<Collider>()))
             {
                 var to = c.transform.position - origin;
-                float along = to.x * d.x + to.y * d.y + to.z * d.z, aside = to.x * to.x + to.y * to.y + to.z * to.z - along * along;
-                if (to.magnitude <= c.radius || along < 0 || aside > c.radius * c.radius) continue;
+                float distance = to.magnitude, along = to.x * d.x + to.y * d.y + to.z * d.z, aside = distance * distance - along * along;
+                if (distance <= c.radius || along < 0 || aside > c.radius * c.radius) continue;
                 float at = along - (float)Math.Sqrt(c.radius * c.radius - aside);
                 if (at < maxDistance)
                 {
