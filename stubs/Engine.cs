@@ -144,15 +144,19 @@ namespace UnityEngine
         public void StartCoroutine(IEnumerator routine) => Engine.Step(this, routine);
         public void Invoke(string methodName, float time) => StartCoroutine(Invoking(methodName, time, 0));
         public void InvokeRepeating(string methodName, float time, float repeatRate) => StartCoroutine(Invoking(methodName, time, repeatRate));
+        readonly List<string> invoking = new List<string>();
+        public bool IsInvoking(string methodName) => invoking.Contains(methodName);
 
         IEnumerator Invoking(string methodName, float time, float repeatRate)
         {
+            invoking.Add(methodName);
             yield return new WaitForSeconds(time);
             do
             {
                 Call(methodName);
                 yield return new WaitForSeconds(repeatRate);
             } while (repeatRate > 0);
+            invoking.Remove(methodName);
         }
 
         internal void Call(string methodName, object value = null)

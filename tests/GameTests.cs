@@ -101,6 +101,14 @@ public class GameTests
         Run("wait 1");
         Assert.True(Get("enemy2").activeSelf);
         Assert.Equal(health, Health);
+        Run("load 2");
+        Get("enemy1").transform.position = new Vector3(0, 0, -20);
+        Run("click playbutton");
+        Assert.DoesNotContain("blood1", GUI.drawn);
+        foreach (var n in "234") Get("enemy" + n).SetActive(true);
+        Run("wait 1");
+        Assert.Equal(100, Health);
+        foreach (var n in "1234") Assert.False(Get("MuzzleFlash" + n).activeSelf, "MuzzleFlash" + n);
     }
 
     [Fact]
@@ -147,6 +155,8 @@ public class GameTests
         Assert.Equal(1, Time.timeScale);
         Run("gui PAUSE");
         Assert.Equal(0, Time.timeScale);
+        Run("gui PAUSE");
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]

@@ -58,7 +58,7 @@ public class Enemy_Script_AI_with_cover3 : MonoBehaviour {
             
         }
         MuzzleFlash.SetActive(false);
-        InvokeRepeating("flashfunction", 0.5f, 2f);
+        if (!IsInvoking("flashfunction")) InvokeRepeating("flashfunction", 0.5f, 2f);
         Enemy_Health = enemy_health;
         distance = Vector3.Distance(player.transform.position, enemy.transform.position);
 		if(distance<500){

@@ -19,7 +19,8 @@ public class Game_Controll_Script : MonoBehaviour {
     {
         if (GUI.Button(new Rect(100, 100, 80, 20), "PAUSE"))
         {
-            Time.timeScale = 0;
+            pause_bool = !pause_bool;
+            Time.timeScale = pause_bool ? 0 : 1;
         }
 
     }//OnGUI end

@@ -60,12 +60,11 @@ public class enemy_updated_AI : MonoBehaviour {
 				GetComponent<AudioSource>().PlayOneShot(gunShot,2f);
 				Machinegunlastshot = Time.time;
 			}//if end
-            StartCoroutine(delay());
             checker = false;
             
         }
         MuzzleFlash.SetActive(false);
-        InvokeRepeating("flashfunction", 0.5f, 2f);
+        if (!IsInvoking("flashfunction")) InvokeRepeating("flashfunction", 0.5f, 2f);
         Enemy_Health = enemy_health;
         distance = Vector3.Distance(player.transform.position, enemy.transform.position);
 		if(distance<500){
@@ -109,7 +108,7 @@ public class enemy_updated_AI : MonoBehaviour {
             {
                 print("enter hua hai");
 				playerHealth.TakeDamage(attackDamage);
-			                
+                StartCoroutine(delay());
             }//if end
         }//Physics rayscast if enemy
     }//Rayshoot end
