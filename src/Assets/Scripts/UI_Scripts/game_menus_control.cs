@@ -211,17 +211,13 @@ public class game_menus_control : MonoBehaviour {
 
 	public void OnGUI()
 	{
-		GUIStyle myguistyle = new GUIStyle ();
 
 
 		if (time > -1) 
 		{
-			float t = time / 3600.0f;
-
 			int minutes = ((int)time / 60);
 
 			int seconds = ((int)time % 60);
-			float Milliseconds = (time * 100.0f) % 100;
 
 			Timertxt.text = string.Format("{0:0}:{1:00}", minutes, seconds); 
 
