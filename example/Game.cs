@@ -144,7 +144,7 @@ public static class Game
         ai.MuzzleFlash = Make("MuzzleFlash" + n);
         ai.Screen_Blood_Texture = new Texture { name = "blood" + n };
         ai.gunShot = new AudioClip { name = "gunshot" + n };
-        var barrel = Make("barrel" + n, true, x + 2, z).AddComponent<camnprton>();
+        var barrel = Make("barrel" + n, true, x + 2, z).AddComponent<explosive_barrel>();
         barrel.particlesystem = Make("explosion" + n);
         dynamic die = n == 2 ? enemy.AddComponent<die_enemy_on_explosion1>() : enemy.AddComponent<die_enemy_on_explosion>();
         die.ragdoll = Make("HumanRagdoll_enemy" + n, false);

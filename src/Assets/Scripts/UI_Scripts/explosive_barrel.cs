@@ -1,6 +1,6 @@
     using UnityEngine;
 
-public class camnprton : MonoBehaviour {
+public class explosive_barrel : MonoBehaviour {
 
 	public GameObject particlesystem;
 	// Use this for initialization
